@@ -4,7 +4,10 @@ using Xunit;
 // The engine stand-in is static state: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts a fresh game: saved keys cleared, time at 0 and running.</summary>
+/// <summary>
+/// Each test starts a fresh game from the host's build list: saved keys cleared, time at 0 and
+/// running, the splash scene open.
+/// </summary>
 public abstract class GameTest
 {
     protected GameTest()
@@ -12,5 +15,15 @@ public abstract class GameTest
         PlayerPrefs.DeleteAll();
         Time.time = 0;
         Time.timeScale = 1;
+        Game.Start();
     }
+
+    /// <summary>Typed input, one command a string, as the player gives it to play/.</summary>
+    protected static void Run(params string[] commands)
+    {
+        foreach (var command in commands) Game.Command(command);
+    }
+
+    protected static bool Shown(string name) => GameObject.Find(name) != null;
+    protected static string Scene => Engine.Scenes[Application.loadedLevel];
 }
