@@ -57,16 +57,16 @@ public class storescreen : MonoBehaviour {
         weapomselection.SetActive (true);
 		quitmenu.SetActive (false);
 		main.SetActive (false);
-		// The browser opens on the sniper panel, although next1 to next3 and back2 to back4 walk a
-		// shotgun, ak47, m4, sniper order.
+		// The browser opens on the sniper panel, the last of the shotgun, ak47, m4, sniper order that
+		// next1 to next3 and back2 to back4 walk, so it hides the sniper's buy button when owned.
 		sniper.SetActive (true);
 		m4.SetActive (false);
 		ak47.SetActive (false);
         storescreened.SetActive(true);
 		shotgun.SetActive (false);
-		if(PlayerPrefs.GetInt("shotgun")== 1)
+		if(PlayerPrefs.GetInt("sniper")== 1)
 		{
-			buyyshotgun.SetActive(false);
+			buysniperr.SetActive(false);
 		}
 	}
 

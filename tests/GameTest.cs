@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +24,17 @@ public abstract class GameTest
     protected static void Run(params string[] commands)
     {
         foreach (var command in commands) Game.Command(command);
+    }
+
+    /// <summary>What the commands print: scene loads, ad calls, the scripts' log lines.</summary>
+    protected static string Output(params string[] commands)
+    {
+        var console = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try { Run(commands); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
     }
 
     protected static bool Shown(string name) => GameObject.Find(name) != null;
