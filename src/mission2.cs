@@ -69,11 +69,12 @@ public class mission2 : MonoBehaviour {
         gameControls.SetActive(true);
         gameplay.SetActive(true);
        
-        // zombie2 and hide2 are not reset here, so the door flag can stay at 1 from an earlier run
-        // and the doors will not open again.
-        PlayerPrefs.SetInt("zombie", 0);
+        // zombie2 and hide2 are reset for each run, so the doors open again and a note taken
+        // elsewhere does not reveal zom11 at once.
+        PlayerPrefs.SetInt("zombie2", 0);
         PlayerPrefs.SetInt("paper", 0);
         PlayerPrefs.SetInt("hide", 0);
+        PlayerPrefs.SetInt("hide2", 0);
         PlayerPrefs.SetInt("points", 0);
         if (selectionLevel.currentlvl == 1)
         {
@@ -153,9 +154,8 @@ public class mission2 : MonoBehaviour {
     }
     // Update is called once per frame
     void Update () {
-        // The timer starts at 150, so this is true from the first frame and the intro message
-        // hides at once.
-        if (timer <= 177)
+        // The timer starts at 150, so the intro message hides after about 3 seconds.
+        if (timer <= 147)
         {
             backgorundtext.SetActive(false);
             messsage.SetActive(false);
