@@ -72,7 +72,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-        public T[] GetComponents<T>() where T : class => components.OfType<T>().ToArray();
+        internal T[] GetComponents<T>() where T : class => components.OfType<T>().ToArray();
 
         public void SendMessage(string methodName, object value)
         {
