@@ -70,10 +70,10 @@ namespace UnityEngine
             BuildScene(index);
         }
 
-        internal static void Load(int index)
+        internal static void Load(int index, string scene)
         {
             if (index >= 0 && index < Scenes.Length) pendingLoad = index;
-            else Debug.Log("Scene " + index + " couldn't be loaded: it is not in the build list.");
+            else Debug.Log("Scene " + scene + " couldn't be loaded: it is not in the build list.");
         }
 
         internal static void AddInvoke(MonoBehaviour target, string method, float delay, float rate) =>
@@ -110,14 +110,8 @@ namespace UnityEngine
     {
         public static int loadedLevel { get; internal set; }
 
-        public static void LoadLevel(int index) => Engine.Load(index);
-
-        public static void LoadLevel(string name)
-        {
-            int index = Array.IndexOf(Engine.Scenes, name);
-            if (index < 0) Debug.Log("Scene '" + name + "' couldn't be loaded: it is not in the build list.");
-            else Engine.Load(index);
-        }
+        public static void LoadLevel(int index) => Engine.Load(index, index.ToString());
+        public static void LoadLevel(string name) => Engine.Load(Array.IndexOf(Engine.Scenes, name), "'" + name + "'");
     }
 
     public static class Time
