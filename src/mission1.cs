@@ -254,6 +254,7 @@ public class mission1 : MonoBehaviour {
     public void restart()
     {
         AdsManager.Instance.nativeadddestroy();
+        Time.timeScale = 1;
         // LoadLevel completes after this frame, so the showpoints write below still runs.
         Application.LoadLevel(Application.loadedLevel);
         PlayerPrefs.SetInt("showpoints", 0);

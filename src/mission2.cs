@@ -268,6 +268,7 @@ public class mission2 : MonoBehaviour {
         PlayerPrefs.SetInt("showpoints", 0); 
         gameControls.SetActive(true);
         gameplay.SetActive(true);
+        Time.timeScale = 1;
         // Reloads the current scene so Start resets the per-run keys.
         Application.LoadLevel(Application.loadedLevel);
     }

@@ -245,6 +245,7 @@ public class mission3 : MonoBehaviour {
         PlayerPrefs.SetInt("showpoints", 0);
         gameControls.SetActive(true);
         gameplay.SetActive(true);
+        Time.timeScale = 1;
         Application.LoadLevel(Application.loadedLevel);
     }
     public void resumed()

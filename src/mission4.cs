@@ -280,6 +280,7 @@ public class mission4 : MonoBehaviour {
 		PlayerPrefs.SetInt("showpoints",0);
 		gameControls.SetActive (true);
 		gameplay.SetActive (true);
+		Time.timeScale=1;
 		Application.LoadLevel(Application.loadedLevel);
 	}
 

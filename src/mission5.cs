@@ -240,6 +240,7 @@ public class mission5 : MonoBehaviour {
 		PlayerPrefs.SetInt("showpoints",0);
 		gameControls.SetActive (true);
 		gameplay.SetActive (true);
+		Time.timeScale=1;
 		// Reloads the current scene, so Start resets every per-run PlayerPrefs flag.
 		Application.LoadLevel(Application.loadedLevel);
 	}

@@ -240,6 +240,7 @@ public class mission6 : MonoBehaviour {
 		PlayerPrefs.SetInt("showpoints",0);
 		gameControls.SetActive (true);
 		gameplay.SetActive (true);
+		Time.timeScale=1;
 		Application.LoadLevel(Application.loadedLevel);
 	}
 	

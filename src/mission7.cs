@@ -101,6 +101,7 @@ public class mission7 : MonoBehaviour {
 
     public void restart()
     {
+        Time.timeScale = 1f;
         Application.LoadLevel("Level7");
     }
 

@@ -192,10 +192,12 @@ public class MissionTests : GameTest
     {
         Open(panel, 1);
         var scene = Scene;
-        Run("pref totalpoints 100", "pref points 30", "wait 5", "press " + restart, "wait 0.1");
+        Run("pref totalpoints 100", "pref points 30", "wait 5", "press paused", "press " + restart, "wait 0.1");
 
         Assert.Equal(scene, Scene);
         Assert.Equal("150", Text("text"));
+        Run("wait 2");
+        Assert.Equal("148", Text("text"));
         Assert.Equal(0, PlayerPrefs.GetInt("points"));
         Assert.Equal(100, PlayerPrefs.GetInt("totalpoints"));
     }

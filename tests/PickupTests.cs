@@ -74,7 +74,8 @@ public class Mission7AndWalkerTests : GameTest
         Run("press resumed");
         Assert.True(!Shown("pausepanel") && Time.timeScale == 1);
 
-        Run("touch note1", "press restart", "wait 0.1");
+        Run("touch note1", "press paused", "press restart", "wait 0.1");
+        Assert.Equal(1, Time.timeScale);
         Assert.Equal(0, PlayerPrefs.GetInt("paper"));
         Assert.True(Shown("note1"));
 
