@@ -104,8 +104,8 @@ public class mission1 : MonoBehaviour {
     void Spawn()
     {
         // The death check rides on the spawn timer, so on level 5 a loss is noticed up to
-        // spawnTime seconds late. Execution continues past CancelInvoke, so one last enemy still
-        // spawns.
+        // spawnTime seconds late. A death stops the spawning and freezes time, as the countdown's
+        // loss does.
         if (FPSPlayer.instance.hitPoints <= 0)
         {
             if (PlayerPrefs.GetInt("removeads") == 0)
@@ -116,6 +116,8 @@ public class mission1 : MonoBehaviour {
             }
             FPSPlayer.instance.losepanel.SetActive(true);
             CancelInvoke();
+            Time.timeScale = 0;
+            return;
         }
         // Random.Range with ints excludes the upper bound, giving a valid index; an empty
         // spawnPoints array yields 0 and then throws.

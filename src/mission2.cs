@@ -111,8 +111,8 @@ public class mission2 : MonoBehaviour {
 	
 	}
     /// <summary>
-    /// Death is only checked on each spawn tick; CancelInvoke stops both timers but this call still
-    /// spawns once more.
+    /// Death is only checked on each spawn tick; it stops both timers and freezes time, with no
+    /// further spawn.
     /// </summary>
     void Spawn()
     {
@@ -126,6 +126,8 @@ public class mission2 : MonoBehaviour {
             }
             FPSPlayer.instance.losepanel.SetActive(true);
             CancelInvoke();
+            Time.timeScale = 0;
+            return;
         }
         // Int Random.Range excludes the maximum; an empty spawnPoints array throws.
         var randomIndex = Random.Range(0, spawnPoints.Length);

@@ -47,9 +47,9 @@ public class mission3 : MonoBehaviour {
     public float timer = 150.0F;
     // Use this for initialization
     void Start() {
-        // The intro message is hidden from the start in this mission.
-        backgorundtext.SetActive(false);
-        messsage.SetActive(false);
+        // The intro message shows until the timer reaches 147.
+        backgorundtext.SetActive(true);
+        messsage.SetActive(true);
         AdsManager.Instance.nativeaddsmall();
         AdsManager.Instance.HideBanner();
         Screen.sleepTimeout = -1;
@@ -98,8 +98,7 @@ public class mission3 : MonoBehaviour {
         player.transform.position = playerposition[selectionLevel.currentlvl - 1].transform.position;
     }
     /// <summary>
-    /// On level 5 death is detected only on each spawn tick, and one more enemy spawns after
-    /// CancelInvoke.
+    /// On level 5 death is detected only on each spawn tick; it stops the spawning and freezes time.
     /// </summary>
     void Spawn()
     {
@@ -113,6 +112,8 @@ public class mission3 : MonoBehaviour {
             }
             FPSPlayer.instance.losepanel.SetActive(true);
             CancelInvoke();
+            Time.timeScale = 0;
+            return;
         }
         var randomIndex = Random.Range(0, spawnPoints.Length);
         {

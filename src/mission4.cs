@@ -119,7 +119,7 @@ public class mission4 : MonoBehaviour {
 	}
 	void Spawn(){
 		// Spawn is also where level 5 notices the player's death; CancelInvoke stops both repeats,
-		// but this call still spawns one more enemy below.
+		// and this call spawns no more enemies.
 		if(FPSPlayer.instance.hitPoints<=0){
 			if(PlayerPrefs.GetInt("removeads")==0){
 				print("FAILADS");
@@ -128,6 +128,8 @@ public class mission4 : MonoBehaviour {
 			}
 			FPSPlayer.instance.losepanel.SetActive(true);
 			CancelInvoke();
+			Time.timeScale = 0;
+			return;
 			
 		}
 		// Random.Range with int bounds excludes the upper bound, so the index stays inside

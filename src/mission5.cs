@@ -44,8 +44,8 @@ public class mission5 : MonoBehaviour {
 	/// Inspector or Start throws at once.
 	/// </summary>
 	void Start () {
-		backgorundtext.SetActive(false);
-		messsage.SetActive (false);
+		backgorundtext.SetActive(true);
+		messsage.SetActive (true);
 		AdsManager.Instance.nativeaddsmall();
 		AdsManager.Instance.HideBanner();
 		Screen.sleepTimeout = -1;
@@ -113,9 +113,10 @@ public class mission5 : MonoBehaviour {
 			}
 			FPSPlayer.instance.losepanel.SetActive(true);
 			CancelInvoke();
+			Time.timeScale = 0;
+			return;
 			
 		}
-		// Runs once more after CancelInvoke on death, so one last enemy is still created.
 		int spawnPointIndex = Random.Range (0, spawnPoints.Length);   
 		Instantiate (enemy, spawnPoints[spawnPointIndex].position, spawnPoints[spawnPointIndex].rotation); 
 	}

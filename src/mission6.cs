@@ -42,8 +42,8 @@ public class mission6 : MonoBehaviour {
 	void Start () {
 		// backgorundtext and messsage are declared further down; they must be assigned before
 		// Start runs.
-		backgorundtext.SetActive(false);
-		messsage.SetActive (false);
+		backgorundtext.SetActive(true);
+		messsage.SetActive (true);
 		AdsManager.Instance.nativeaddsmall();
 		AdsManager.Instance.HideBanner();
 		Screen.sleepTimeout = -1;
@@ -104,8 +104,7 @@ public class mission6 : MonoBehaviour {
 	}
 	
 	void Spawn(){
-		// Also the only death check for level 5; after CancelInvoke this call still spawns one
-		// enemy.
+		// Also the only death check for level 5; a death ends the spawning and freezes time.
 		if(FPSPlayer.instance.hitPoints<=0){
 			if(PlayerPrefs.GetInt("removeads")==0){
 				print("FAILADS");
@@ -114,6 +113,8 @@ public class mission6 : MonoBehaviour {
 			}
 			FPSPlayer.instance.losepanel.SetActive(true);
 			CancelInvoke();
+			Time.timeScale = 0;
+			return;
 			
 		}
 		int spawnPointIndex = Random.Range (0, spawnPoints.Length);   

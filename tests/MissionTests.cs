@@ -42,18 +42,13 @@ public class MissionTests : GameTest
     }
 
     [Theory]
-    [InlineData("levelpannel", true)]
-    [InlineData("levelpannel2", true)]
-    [InlineData("levelpannel3", false)]
-    [InlineData("levelpannel4", true)]
-    [InlineData("levelpannel5", false)]
-    [InlineData("levelpannel6", false)]
-    public void PlayCountsDownShowsTheIntroForThreeSecondsHealthAndPoints(string panel, bool intro)
+    [MemberData(nameof(Missions))]
+    public void PlayCountsDownShowsTheIntroForThreeSecondsHealthAndPoints(string panel)
     {
         Open(panel, 1);
         Run("hp 40", "pref points 7", "wait 1");
         Assert.Equal("149", Text("text"));
-        Assert.Equal(intro, Shown("messsage"));
+        Assert.True(Shown("messsage") && Shown("backgorundtext"));
         Assert.Equal(0.5f, GameObject.Find("healthslider").GetComponent<Slider>().value);
         Assert.Equal(":7", GUI.lastLabel);
 
@@ -147,7 +142,7 @@ public class MissionTests : GameTest
         Run("hp 0", "wait 3");
         Assert.True(Shown("losepanel"));
         Run("wait 6");
-        Assert.Equal(2, Count("enemy(Clone)"));
+        Assert.Equal(1, Count("enemy(Clone)"));
         Assert.Equal(1, Count("healthpack(Clone)"));
     }
 
